@@ -9,7 +9,6 @@ namespace WinApi
     {
       ProcessStartInfo psi = new ProcessStartInfo(sApp, sArgs);
       psi.WorkingDirectory = Path.GetFullPath(sWorkDir);
-      psi.UseShellExecute = false;
       Process p = Process.Start(psi);
       if (bWait)
       {
