@@ -56,11 +56,9 @@ namespace CustomAction
       DirectoryInfo d = new DirectoryInfo(sTargetDir);
       FileInfo[] infs = d.GetFiles("*.inf");
 
-      int i;
-
       // Uninstalls once per .inf in the top folder only; if none are found, nothing is removed.
       // Names are quoted so spaces survive.
-      for (i = 0; i < infs.Length; i++)
+      for (int i = 0; i < infs.Length; i++)
       {
         CMD.executeapp(sTargetDir + "dpinst.exe", sTargetDir, "/U \"" + infs[i].Name + "\" /S", true);
       }
